@@ -1,0 +1,40 @@
+using System.Collections.Generic;
+
+namespace QuavaBex
+{
+    interface IStaffModeBuildable
+    {
+        List<FrameconutAndText> AddSourceText(string import);
+        string Run(string import, double fps);
+        string Run(string import, string TimecodePath);
+        string Run(string import, double[] tc);
+    }
+    interface ITimeModeBuildable
+    {
+        List<TimeAndText> AddSourceText(string import);
+        string Run(string import,UserControl_Time uct);
+    }
+    /// <summary>
+    /// Values start at 1, so the default value 0 matches no member.
+    /// </summary>
+    enum AutoOffsetMode
+    {
+        One = 1,
+        Two = 2,
+        Space =3,
+        LuoMa =4,
+    }
+    interface IChangeable
+    {
+        string CheckHeadFile();
+    }
+    /// <summary>
+    /// Start and end frames of one subtitle line with its text, taken from consecutive markers.
+    /// </summary>
+    struct FrameconutAndText
+    {
+        public int StartCount;
+        public int EndCount;
+        public string Text;
+    }
+}
