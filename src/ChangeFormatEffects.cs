@@ -5,6 +5,7 @@ using System.IO;
 using System.Windows;
 using System.Windows.Forms;
 using System.Text.RegularExpressions; // 正規表現を使うので追加
+using QuavaBex.Effects;
 
 
 

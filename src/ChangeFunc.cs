@@ -2,18 +2,6 @@ using System.Collections.Generic;
 
 namespace QuavaBex
 {
-    interface IStaffModeBuildable
-    {
-        List<FrameconutAndText> AddSourceText(string import);
-        string Run(string import, double fps);
-        string Run(string import, string TimecodePath);
-        string Run(string import, double[] tc);
-    }
-    interface ITimeModeBuildable
-    {
-        List<TimeAndText> AddSourceText(string import);
-        string Run(string import,UserControl_Time uct);
-    }
     /// <summary>
     /// Values start at 1, so the default value 0 matches no member.
     /// </summary>

@@ -7,7 +7,7 @@ namespace QuavaBex
     /// One dialogue line: start and end times split into hours, minutes, seconds and hundredths of
     /// a second, plus its text.
     /// </summary>
-    public struct ASSData
+    public struct TimeAndText
     {
         /// <summary>
         /// 起始时间: 时
@@ -52,7 +52,7 @@ namespace QuavaBex
         /// 以 ASS对话 行内容输入的构造函数
         /// </summary>
         /// <param name="m">行表达式</param>
-        public ASSData(System.Text.RegularExpressions.Match m)
+        public TimeAndText(System.Text.RegularExpressions.Match m)
         {
             // The match must come from a pattern where groups 2–5 hold the start time, 6–9 the end
             // time and 16 the text. Int32.Parse throws on non-numeric captures.
@@ -108,6 +108,15 @@ namespace QuavaBex
                 this.EndTime_Second = (value - this.EndTime_Hour * 3600 * 1000 - this.EndTime_Minute * 60 * 1000) / 1000;
                 this.EndTime_MilliSecond = (value % 1000) / 10;
             }
+        }
+        /// <summary>
+        /// Shifts the start and the end time by their offsets in ms; a time that would fall below
+        /// zero becomes zero.
+        /// </summary>
+        public void TimeChangeCalc(int startplus_ms, int endplus_ms)
+        {
+            this.StartTime_MilliSecondFormat = Math.Max(this.StartTime_MilliSecondFormat + startplus_ms, 0);
+            this.EndTime_MilliSecondFormat = Math.Max(this.EndTime_MilliSecondFormat + endplus_ms, 0);
         }
         /// <summary>
         /// 长度(毫秒)

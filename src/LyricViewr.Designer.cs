@@ -361,6 +361,7 @@ namespace QuavaBex {
             // 
             // vScrollBar1
             // 
+            this.vScrollBar1.LargeChange = 1;
             this.vScrollBar1.Location = new System.Drawing.Point(1216, 12);
             this.vScrollBar1.Name = "vScrollBar1";
             this.vScrollBar1.Size = new System.Drawing.Size(16, 523);

@@ -111,10 +111,16 @@ namespace QuavaBex
             // bmpidx is the thumb slot, so length must not exceed 24.
             for (int idx = startframe; idx < startframe + length; idx++)
             {
-                //这种方法不需要保存大量的bmp文件在内存中
-                BMPOpera.Resize(ff.GetFrameBitmap(idx), FrameThumbArray[bmpidx].FrameBMP,
-                    new Size(100, 100));
-                FrameThumbArray[bmpidx].FrameNumber = idx;
+                // The last page stops at the last frame; the slots past it are hidden.
+                bool inside = idx < ff.Videoproperties.NumFrames;
+                FrameThumbArray[bmpidx].Visible = inside;
+                if (inside)
+                {
+                    //这种方法不需要保存大量的bmp文件在内存中
+                    BMPOpera.Resize(ff.GetFrameBitmap(idx), FrameThumbArray[bmpidx].FrameBMP,
+                        new Size(100, 100));
+                    FrameThumbArray[bmpidx].FrameNumber = idx;
+                }
                 bmpidx++;
             }
         }

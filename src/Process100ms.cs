@@ -90,7 +90,7 @@ namespace QuavaBex
 
 
             
-            return string.Format(",Dialogue: {0},{1},{2},{3},{4},{5},{6},{7},{8}",
+            return string.Format("Dialogue: {0},{1},{2},{3},{4},{5},{6},{7},{8}",
                 m.Groups[1].Captures[0].Value,
                 starttime,
                 endtime,

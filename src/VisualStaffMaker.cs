@@ -29,6 +29,7 @@ namespace QuavaBex
             if (DialogResult.OK != openFileDialog1.ShowDialog())
                 return;
             videoplayer = new VisualStaffMaker_VideoPlayer();
+            videoplayer.PlayClose += videoplayer_PlayClose;
             // As an owned form, the player stays above this window and closes and minimizes with
             // it.
             videoplayer.Owner = this;
@@ -40,6 +41,13 @@ namespace QuavaBex
 
         private void 打开字幕ToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            if (DialogResult.OK != openFileDialog2.ShowDialog())
+                return;
+            textbox = new VisualStaffMaker_TextBox();
+            // 在本窗口内显示为子窗口
+            textbox.MdiParent = this;
+            textbox.Show();
+            textbox.OpenFile(this.openFileDialog2.FileName);
         }
 
         private void videoplayer_PlayClose()

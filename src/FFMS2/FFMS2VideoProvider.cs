@@ -139,7 +139,7 @@ namespace QuavaBex.FFMS2
             int track = FFMS2API2.GetFirstTrackOfType(index, FFMS_TrackType.FFMS_TYPE_VIDEO, ref errinfo);
             if (track == -1) { throw new Exception("GetFirstTrackOfType出错\n" + errinfo.sb.ToString()); }
             videobase = FFMS2API2.CreateVideoSource(filename, track,
-                index, System.Environment.ProcessorCount, (int)FFMS_Seek.FFMS_SEEK_NORMAL, ref errinfo);
+                index, System.Environment.ProcessorCount, (int)FFMS_SeekMode.FFMS_SEEK_NORMAL, ref errinfo);
             if (videobase == System.IntPtr.Zero) { throw new Exception("CreateVideoSource出错\n" + errinfo.sb.ToString()); }
 
             //获得首帧视频参数
@@ -161,11 +161,11 @@ namespace QuavaBex.FFMS2
             tempint = Marshal.AllocHGlobal(8);
             // BGR24 matches the byte order of GDI+ Format24bppRgb, so decoded rows can be copied
             // into a Bitmap as they are.
-            Marshal.WriteInt32(tempint, (int)FFmpeg.PixelFormat.AV_PIX_FMT_BGR24);
+            Marshal.WriteInt32(tempint, (int)PixelFormat.FFMS_PIX_FMT_BGR24);
             Marshal.WriteInt32(tempint, 4, -1);
             int setoutputformatresult = FFMS2API2.SetOutputFormatV2(
                 //视频源 格式 宽 高       缩放方式
-            videobase, tempint, framecache.EncodedWidth, framecache.EncodedHeight, (int)FFmpeg.ff_SWS_FLAG.SWS_LANCZOS, ref errinfo);
+            videobase, tempint, framecache.EncodedWidth, framecache.EncodedHeight, (int)FFMS_Resizers.FFMS_RESIZER_LANCZOS, ref errinfo);
 
 
             // The format list is freed before the result check, so it is released on both paths.
@@ -255,14 +255,14 @@ namespace QuavaBex.FFMS2
 
             bitmapData.Width = (int)framecache.EncodedWidth;
             bitmapData.Height = (int)framecache.EncodedHeight;
-            bitmapData.PixelFormat = PixelFormat.Format24bppRgb;
+            bitmapData.PixelFormat = System.Drawing.Imaging.PixelFormat.Format24bppRgb;
             // The stride comes from the decoder's line size rather than width times three.
             bitmapData.Stride = framecache.Linesize0;//每行字节数
             bitmapData.Scan0 = framecache.Data0;//像素数据的首地址
             fb.Enqueue(n, ref bmp);
             // With UserInputBuffer, bitmapData points at the decoder's frame memory, so UnlockBits
             // copies those pixels into bmp.
-            bmp.LockBits(framedataRectangle, ImageLockMode.WriteOnly | ImageLockMode.UserInputBuffer, PixelFormat.Format24bppRgb, bitmapData);
+            bmp.LockBits(framedataRectangle, ImageLockMode.WriteOnly | ImageLockMode.UserInputBuffer, System.Drawing.Imaging.PixelFormat.Format24bppRgb, bitmapData);
             bmp.UnlockBits(bitmapData);
             currentframe = n;
             return bmp;

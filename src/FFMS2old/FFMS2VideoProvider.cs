@@ -168,7 +168,7 @@ namespace QuavaBex.FFMS2old
 			// in Load.
 			bitmapData.Width = videoproperties.Width;
 			bitmapData.Height = videoproperties.Height;
-			bitmapData.PixelFormat = PixelFormat.Format24bppRgb;
+			bitmapData.PixelFormat = System.Drawing.Imaging.PixelFormat.Format24bppRgb;
 			bitmapData.Stride = framecache.Linesize0;
 			bitmapData.Scan0 = framecache.Data0;
 			// Enqueue supplies the slot to fill and labels it with frame n before the pixels are
@@ -176,7 +176,7 @@ namespace QuavaBex.FFMS2old
 			fb.Enqueue(n, ref bitmap);
 			// LockBits with the filled bitmapData copies the frame at Scan0 into the cached
 			// bitmap.
-			bitmap.LockBits(framedataRectangle, ImageLockMode.ReadWrite, PixelFormat.Format24bppRgb, bitmapData);
+			bitmap.LockBits(framedataRectangle, ImageLockMode.ReadWrite, System.Drawing.Imaging.PixelFormat.Format24bppRgb, bitmapData);
 			bitmap.UnlockBits(bitmapData);
 			currentframe = n;
 			return bitmap;
