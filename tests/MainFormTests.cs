@@ -3,6 +3,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 using static QuavaBex.Tests.TestUtil;
@@ -36,7 +37,11 @@ namespace QuavaBex.Tests
                 shown.Close();
             };
             Application.Idle += idle;
-            typeof(MainForm).Assembly.EntryPoint.Invoke(null, null);
+            // A thread of its own, so that the message loop starts with an empty queue.
+            Thread start = new Thread(() => typeof(MainForm).Assembly.EntryPoint.Invoke(null, null));
+            start.SetApartmentState(ApartmentState.STA);
+            start.Start();
+            Assert.True(start.Join(30000));
             Assert.NotNull(shown);
         }
 
