@@ -58,7 +58,7 @@ namespace QuavaBex
             // 
             this.normalprecision_radioButton.AutoSize = true;
             this.normalprecision_radioButton.Checked = true;
-            this.normalprecision_radioButton.Location = new System.Drawing.Point(8, 25);
+            this.normalprecision_radioButton.Location = new System.Drawing.Point(6, 25);
             this.normalprecision_radioButton.Name = "normalprecision_radioButton";
             this.normalprecision_radioButton.Size = new System.Drawing.Size(73, 17);
             this.normalprecision_radioButton.TabIndex = 0;
@@ -69,7 +69,7 @@ namespace QuavaBex
             // lowprecision_radioButton
             // 
             this.lowprecision_radioButton.AutoSize = true;
-            this.lowprecision_radioButton.Location = new System.Drawing.Point(84, 25);
+            this.lowprecision_radioButton.Location = new System.Drawing.Point(76, 25);
             this.lowprecision_radioButton.Name = "lowprecision_radioButton";
             this.lowprecision_radioButton.Size = new System.Drawing.Size(61, 17);
             this.lowprecision_radioButton.TabIndex = 1;
@@ -79,7 +79,7 @@ namespace QuavaBex
             // StartTimeOffset_label1
             // 
             this.StartTimeOffset_label1.AutoSize = true;
-            this.StartTimeOffset_label1.Location = new System.Drawing.Point(150, 27);
+            this.StartTimeOffset_label1.Location = new System.Drawing.Point(136, 27);
             this.StartTimeOffset_label1.Name = "StartTimeOffset_label1";
             this.StartTimeOffset_label1.Size = new System.Drawing.Size(73, 13);
             this.StartTimeOffset_label1.TabIndex = 2;
@@ -93,7 +93,7 @@ namespace QuavaBex
             0,
             0,
             131072});
-            this.StartTimeOffset_numericUpDown1.Location = new System.Drawing.Point(228, 25);
+            this.StartTimeOffset_numericUpDown1.Location = new System.Drawing.Point(206, 25);
             this.StartTimeOffset_numericUpDown1.Maximum = new decimal(new int[] {
             3600,
             0,
@@ -105,13 +105,13 @@ namespace QuavaBex
             0,
             -2147483648});
             this.StartTimeOffset_numericUpDown1.Name = "StartTimeOffset_numericUpDown1";
-            this.StartTimeOffset_numericUpDown1.Size = new System.Drawing.Size(70, 20);
+            this.StartTimeOffset_numericUpDown1.Size = new System.Drawing.Size(56, 20);
             this.StartTimeOffset_numericUpDown1.TabIndex = 3;
             // 
             // EndTimeOffset_label2
             // 
             this.EndTimeOffset_label2.AutoSize = true;
-            this.EndTimeOffset_label2.Location = new System.Drawing.Point(310, 27);
+            this.EndTimeOffset_label2.Location = new System.Drawing.Point(268, 27);
             this.EndTimeOffset_label2.Name = "EndTimeOffset_label2";
             this.EndTimeOffset_label2.Size = new System.Drawing.Size(73, 13);
             this.EndTimeOffset_label2.TabIndex = 4;
@@ -125,7 +125,7 @@ namespace QuavaBex
             0,
             0,
             131072});
-            this.EndTimeOffset_numericUpDown2.Location = new System.Drawing.Point(388, 25);
+            this.EndTimeOffset_numericUpDown2.Location = new System.Drawing.Point(338, 25);
             this.EndTimeOffset_numericUpDown2.Maximum = new decimal(new int[] {
             3600,
             0,
@@ -137,7 +137,7 @@ namespace QuavaBex
             0,
             -2147483648});
             this.EndTimeOffset_numericUpDown2.Name = "EndTimeOffset_numericUpDown2";
-            this.EndTimeOffset_numericUpDown2.Size = new System.Drawing.Size(70, 20);
+            this.EndTimeOffset_numericUpDown2.Size = new System.Drawing.Size(56, 20);
             this.EndTimeOffset_numericUpDown2.TabIndex = 5;
             // 
             // UserControl_Time
