@@ -10,7 +10,7 @@ namespace QuavaBex
         YV12 = unchecked((int)0xA0000008),
         RGB24 = 0x50000001,
         RGB32 = 0x50000002,
-        YUY2 = unchecked((int)0x9FFFFFFC),
+        YUY2 = 0x60000004,
         I420 = unchecked((int)0xA0000010),
         IYUV = unchecked((int)0xA0000010),
     }

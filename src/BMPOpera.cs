@@ -7,7 +7,8 @@ namespace QuavaBex
     {
         /// <summary>
         /// Scales b onto all of tb with high-quality interpolation; tb's size, not target, sets the
-        /// drawn size. A null tb draws nothing.
+        /// drawn size. A null tb draws nothing; a b that already has the target size is copied
+        /// unscaled.
         /// </summary>
         public static void Resize(Bitmap b, Bitmap tb, Size target)
         {
@@ -19,7 +20,10 @@ namespace QuavaBex
             if (b.Size.Width == target.Width &&
                 b.Size.Height == target.Height)
             {
-                tb = b;
+                using (Graphics g = Graphics.FromImage(tb))
+                {
+                    g.DrawImage(b, 0, 0, b.Size.Width, b.Size.Height);
+                }
                 return;
             }
             using (Graphics g = Graphics.FromImage(tb))

@@ -63,6 +63,7 @@ namespace QuavaBex
         public void OpenFile(string filename)
         {
             // 打开视频文件
+            if (ff != null) ff.Dispose();
             try
             {
                 ff = new QuavaBex.FFMS2.FFMS2VideoProvider(filename);
@@ -90,7 +91,8 @@ namespace QuavaBex
             for (int i = 0; i < 24; i++)
             {
                 // Allocated once per file; getpageBMP redraws into these bitmaps instead of
-                // creating new ones.
+                // creating new ones. The previous file's bitmaps are freed first.
+                if (FrameThumbArray[i].FrameBMP != null) FrameThumbArray[i].FrameBMP.Dispose();
                 FrameThumbArray[i].FrameBMP = new Bitmap(100, 100);
             }
 
@@ -131,8 +133,9 @@ namespace QuavaBex
 
         private void vScrollBar1_Scroll(object sender, ScrollEventArgs e)
         {
-            // Value is a 1-based page number, so page 3 starts at frame 48.
-            int nums = (vScrollBar1.Value - 1) * 24;
+            // NewValue is the 1-based page number the bar moves to (Value is set after this event),
+            // so page 3 starts at frame 48.
+            int nums = (e.NewValue - 1) * 24;
             // 改变小方块的图像序列
             getpageBMP(nums, 24);
 

@@ -58,13 +58,13 @@ namespace QuavaBex
         /// <returns></returns>
         string Convert2(string im, string regex, MatchEvaluator ME)
         {
-            // The added "\n" lets the last segment match when the text doesn't end with '{'. It
-            // stays in the result, so each conversion leaves one extra trailing newline.
+            // The added "\n" lets the last segment match when the text doesn't end with '{'. The
+            // terminator is copied unchanged, so it is still the last character and is cut off.
             im += "\n";//保证能正则匹配到边界
             Regex rx = new Regex(regex);
             rx.Match(im);
             im = Regex.Replace(im, rx.ToString(), ME);
-            return im;
+            return im.Remove(im.Length - 1);
         }
 
 

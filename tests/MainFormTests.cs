@@ -99,9 +99,9 @@ namespace QuavaBex.Tests
                 ClickMenu(window, item);
                 return box.Text;
             };
-            Assert.Equal("{\\k10}HELLO WORLD\n", convert("toolStripMenuItem1", "{\\k10}hello world"));
-            Assert.Equal("{\\k10}hello world\n", convert("toolStripMenuItem2", "{\\k10}HELLO WORLD"));
-            Assert.Equal("{\\k10}Hello world\n{\\k5}1St\n", convert("toolStripMenuItem3", "{\\k10}hELLO WORLD\n{\\k5}1st"));
+            Assert.Equal("{\\k10}HELLO WORLD", convert("toolStripMenuItem1", "{\\k10}hello world"));
+            Assert.Equal("{\\k10}hello world", convert("toolStripMenuItem2", "{\\k10}HELLO WORLD"));
+            Assert.Equal("{\\k10}Hello world\n{\\k5}1St", convert("toolStripMenuItem3", "{\\k10}hELLO WORLD\n{\\k5}1st"));
 
             box.Text = "abc";
             ClickMenu(window, "toolStripMenuItem7");

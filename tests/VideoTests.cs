@@ -1,6 +1,8 @@
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using QuavaBex.FFMS2;
 using Xunit;
@@ -24,17 +26,28 @@ namespace QuavaBex.Tests
             // last frame.
             VScrollBar bar = Get<VScrollBar>(viewer, "vScrollBar1");
             Assert.Equal(4, bar.Maximum - bar.LargeChange + 1);
-            bar.Value = 4;
-            Call(viewer, "vScrollBar1_Scroll", bar, new ScrollEventArgs(ScrollEventType.SmallIncrement, 4));
+            // The bar takes its new Value only after the Scroll event.
+            Call(viewer, "vScrollBar1_Scroll", bar, new ScrollEventArgs(ScrollEventType.ThumbPosition, 4));
             Assert.Equal(new[] { 72, 73, 74 }, viewer.FrameThumbArray.Take(3).Select(t => t.FrameNumber));
             Assert.All(viewer.FrameThumbArray.Skip(3), t => Assert.False(t.Visible));
             viewer.Close();
+
+            // A frame that already has the thumbnail size is copied as it is.
+            Bitmap frame = new Bitmap(100, 100), thumb = new Bitmap(100, 100);
+            using (Graphics g = Graphics.FromImage(frame)) g.Clear(Color.Red);
+            BMPOpera.Resize(frame, thumb, new Size(100, 100));
+            Assert.Equal(Color.Red.ToArgb(), thumb.GetPixel(50, 50).ToArgb());
         }
 
         [Fact]
         public void Staff_VFR_uses_the_timecodes_read_from_the_video()
         {
-            FFMS2VideoProvider video = new FFMS2VideoProvider(Video);
+            // The timecode file's decimal points are read the same under a comma culture.
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            FFMS2VideoProvider video;
+            try { video = new FFMS2VideoProvider(Video); }
+            finally { Thread.CurrentThread.CurrentCulture = culture; }
             Assert.Equal(75, video.TimeCode.Length);
             Export export = new Export("+00000010Hi+00000025", WorkMode.Staff, string.Empty);
             export.Show();
@@ -52,13 +65,14 @@ namespace QuavaBex.Tests
         {
             FFMS2VideoProvider video = new FFMS2VideoProvider(Video);
             Assert.Equal(new[] { 0, 25, 50 }, video.KeyFrameList);
+            // Past the last keyframe the previous one is the last keyframe.
             int[][] seen = new[] { 0, 25, 26, 60 }.Select(n =>
             {
                 video.GetFrameBitmap(n);
                 return new[] { video.GetPrevClosestKeyFrameIndex(), video.GetNextClosestKeyFrameIndex() };
             }).ToArray();
             video.Dispose();
-            Assert.Equal(new[] { new[] { 0, 25 }, new[] { 0, 50 }, new[] { 25, 50 }, new[] { 25, 50 } }, seen);
+            Assert.Equal(new[] { new[] { 0, 25 }, new[] { 0, 50 }, new[] { 25, 50 }, new[] { 50, 50 } }, seen);
         }
 
         [Fact]

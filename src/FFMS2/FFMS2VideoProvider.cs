@@ -86,7 +86,9 @@ namespace QuavaBex.FFMS2
         /// <param name="filename">文件路径</param>
         public FFMS2VideoProvider(string filename)
         {
-            Load(filename, Const.FFMS2VideoProviderFrameBuffer);
+            // A failed load frees what it had opened before the error reaches the caller.
+            try { Load(filename, Const.FFMS2VideoProviderFrameBuffer); }
+            catch { Dispose(); throw; }
         }
         /// <summary>
         /// 加载视频文件
@@ -137,21 +139,20 @@ namespace QuavaBex.FFMS2
 
             //用第一个视频流初始化videobase
             int track = FFMS2API2.GetFirstTrackOfType(index, FFMS_TrackType.FFMS_TYPE_VIDEO, ref errinfo);
-            if (track == -1) { throw new Exception("GetFirstTrackOfType出错\n" + errinfo.sb.ToString()); }
+            if (track == -1) { throw new Exception("GetFirstTrackOfType出错\n" + Marshal.PtrToStringAnsi(errinfo.sb)); }
             videobase = FFMS2API2.CreateVideoSource(filename, track,
                 index, System.Environment.ProcessorCount, (int)FFMS_SeekMode.FFMS_SEEK_NORMAL, ref errinfo);
-            if (videobase == System.IntPtr.Zero) { throw new Exception("CreateVideoSource出错\n" + errinfo.sb.ToString()); }
+            if (videobase == System.IntPtr.Zero) { throw new Exception("CreateVideoSource出错\n" + Marshal.PtrToStringAnsi(errinfo.sb)); }
 
             //获得首帧视频参数
             IntPtr temp;
             temp = FFMS2API2.GetVideoProperties(videobase);
-            if (temp == System.IntPtr.Zero) { throw new Exception("GetVideoProperties出错\n" + errinfo.sb.ToString()); }
+            if (temp == System.IntPtr.Zero) { throw new Exception("GetVideoProperties出错\n" + Marshal.PtrToStringAnsi(errinfo.sb)); }
             videoproperties = (FFMS_VideoProperties)Marshal.PtrToStructure(temp, typeof(FFMS_VideoProperties));
 
             temp = FFMS2API2.GetFrame(videobase, 0, ref errinfo);//用首帧视频初始化framecache
-            // When frame 0 cannot be read, construction ends here. No output format is set, and
-            // fb, the rectangle and both lists stay unset.
-            if (temp == System.IntPtr.Zero) return;
+            // When frame 0 cannot be read, loading fails with the decoder's message.
+            if (temp == System.IntPtr.Zero) { throw new Exception("GetFrame出错\n" + Marshal.PtrToStringAnsi(errinfo.sb)); }
 
             framecache = (FFMS_Frame)Marshal.PtrToStructure(temp, typeof(FFMS_Frame));
             //设置输出格式，格式列表以-1结尾
@@ -170,7 +171,7 @@ namespace QuavaBex.FFMS2
 
             // The format list is freed before the result check, so it is released on both paths.
             Marshal.FreeHGlobal(tempint);
-            if (setoutputformatresult != 0) { throw new Exception("SetOutputFormat出错\n" + errinfo.sb.ToString()); }
+            if (setoutputformatresult != 0) { throw new Exception("SetOutputFormat出错\n" + Marshal.PtrToStringAnsi(errinfo.sb)); }
             //初始化帧缓存，创建锁帧内存块数组
             fb = new FrameBuffer(framecacheCount, framecache.EncodedWidth, framecache.EncodedHeight);
 
@@ -214,7 +215,7 @@ namespace QuavaBex.FFMS2
             Regex rx1 = new Regex(@"([0-9.]+)");
             for (Match m1 = rx1.Match(s); m1.Success; m1 = m1.NextMatch())
             {
-                timecode.Add(double.Parse(m1.Groups[1].Captures[0].Value));
+                timecode.Add(double.Parse(m1.Groups[1].Captures[0].Value, System.Globalization.CultureInfo.InvariantCulture));
             }
             stream = new StreamReader(str2, System.Text.Encoding.Default, false);
             // The first two lines are headers. Every integer after them is a keyframe number.
@@ -239,7 +240,7 @@ namespace QuavaBex.FFMS2
         public Bitmap GetFrameBitmap(int n)
         {
 
-            if (n >= videoproperties.NumFrames) { throw new Exception("指定的帧数超过最大值"); }
+            if (n < 0 || n >= videoproperties.NumFrames) { throw new Exception("指定的帧数超过最大值"); }
             // A cached frame is returned without decoding and still becomes the current frame.
             Bitmap bmp = fb.Find(n);
 
@@ -336,8 +337,9 @@ namespace QuavaBex.FFMS2
         public int GetPrevClosestKeyFrameIndex()
         {
             // This returns the keyframe before the first keyframe that is at or after
-            // currentframe. With keyframes 0, 250 and 500: current 0 gives 0, 250 gives 0, 251
-            // gives 250, 500 gives 250 and 600 gives 250.
+            // currentframe, or the last keyframe when none is at or after it. With keyframes 0, 250
+            // and 500: current 0 gives 0, 250 gives 0, 251 gives 250, 500 gives 250 and 600 gives
+            // 500.
             for (int i = 0; i < keyframeslist.Count; i++)
             {
                 if (currentframe <= keyframeslist[i])
@@ -347,7 +349,7 @@ namespace QuavaBex.FFMS2
                 }
                 if (i == keyframeslist.Count - 1)
                 {
-                    return keyframeslist[i - 1];
+                    return keyframeslist[i];
                 }
             }
             return 0;
@@ -360,7 +362,7 @@ namespace QuavaBex.FFMS2
 
             if (index != System.IntPtr.Zero) { FFMS2API2.DestroyIndex(index); }
             if (videobase != System.IntPtr.Zero) { FFMS2API2.DestroyVideoSource(videobase); }
-            fb.Dispose();
+            if (fb != null) fb.Dispose();
             // This is freed after the ffms2 handles and then zeroed, so a second Dispose skips it.
             if (errinfo.sb != System.IntPtr.Zero) { Marshal.FreeHGlobal(errinfo.sb); errinfo.sb = System.IntPtr.Zero; }
         }

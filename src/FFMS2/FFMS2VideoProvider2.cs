@@ -125,7 +125,9 @@ namespace QuavaBex.FFMS2
 		/// <param name="icd">索引建立的回调</param>
 		public FFMS2VideoProvider2(string filename, FFMS2API2.IndexCallbackDelegate icd)
 		{
-			Load(filename, icd, Const.FFMS2VideoProviderFrameBuffer);
+			// A failed load frees what it had opened before the error reaches the caller.
+			try { Load(filename, icd, Const.FFMS2VideoProviderFrameBuffer); }
+			catch { Dispose(); throw; }
 		}
 		/// <summary>
 		/// 指定一个视频文件和缓存大小
@@ -134,7 +136,8 @@ namespace QuavaBex.FFMS2
 		/// <param name="framecacheCount">帧缓存的大小</param>
 		public FFMS2VideoProvider2(string filename, int framecacheCount)
 		{
-			Load(filename, null, framecacheCount);
+			try { Load(filename, null, framecacheCount); }
+			catch { Dispose(); throw; }
 		}
 		#region 公共类
 		/// <summary>
@@ -152,9 +155,8 @@ namespace QuavaBex.FFMS2
 		/// <returns>获取到的图像</returns>
 		public Bitmap GetFrameBitmap(int n)
 		{
-			// Only the upper bound is checked here; a cache hit below returns without decoding and
-			// leaves currentframe unchanged.
-			if (n >= videoproperties.NumFrames)
+			// A cache hit below returns without decoding and still becomes the current frame.
+			if (n < 0 || n >= videoproperties.NumFrames)
 			{
 				throw new Exception("指定的帧数超过最大值");
 			}
@@ -163,6 +165,7 @@ namespace QuavaBex.FFMS2
 			Bitmap bitmap = fb.Find(n);
 			if (bitmap != null)
 			{
+				currentframe = n;
 				return bitmap;
 			}
 			IntPtr ptr = FFMS2API2.GetFrame(videobase, n, ref errinfo);
@@ -181,9 +184,9 @@ namespace QuavaBex.FFMS2
 			// Enqueue hands back the slot to overwrite, so bitmap is non-null from here on, and
 			// the slot is labelled with frame n before its pixels are copied.
 			fb.Enqueue(n, ref bitmap);
-			// Passing the filled bitmapData makes LockBits/UnlockBits move the pixels at Scan0
-			// into the cached bitmap; the rectangle is the encoded size fixed in Load.
-			bitmap.LockBits(framedataRectangle, ImageLockMode.ReadWrite, PixelFormat.Format24bppRgb, bitmapData);
+			// With UserInputBuffer, LockBits/UnlockBits move the pixels at Scan0 into the cached
+			// bitmap; the rectangle is the encoded size fixed in Load.
+			bitmap.LockBits(framedataRectangle, ImageLockMode.WriteOnly | ImageLockMode.UserInputBuffer, PixelFormat.Format24bppRgb, bitmapData);
 			bitmap.UnlockBits(bitmapData);
 			currentframe = n;
 			return bitmap;
@@ -318,12 +321,11 @@ namespace QuavaBex.FFMS2
 			}
 			videoproperties = (FFMS_VideoProperties)Marshal.PtrToStructure(vp, typeof(FFMS_VideoProperties));
 			
-			// Frame 0 is decoded only to learn the encoded size. If this fails, Load returns early
-			// and fb, bitmapData and timecodes stay unset.
+			// Frame 0 is decoded only to learn the encoded size. If this fails, Load fails.
 			IntPtr frame_temp = FFMS2API2.GetFrame(videobase, 0, ref errinfo);
 			if (frame_temp == IntPtr.Zero)
 			{
-				return;
+				throw new Exception("GetFrame出错\n" + Marshal.PtrToStringAnsi(errinfo.sb));
 			}
 			framecache = (FFMS_Frame)Marshal.PtrToStructure(frame_temp, typeof(FFMS_Frame));
 			
@@ -343,8 +345,8 @@ namespace QuavaBex.FFMS2
 			fb = new FrameBuffer(framecacheCount, framecache.EncodedWidth, framecache.EncodedHeight);
 			bitmapData = new BitmapData();
 			framedataRectangle = new Rectangle(0, 0, framecache.EncodedWidth, framecache.EncodedHeight);
-			// Any failure in reading timecodes is caught inside, leaving timecode null rather than
-			// failing Load.
+			// Any failure in reading keyframes or timecodes fails Load.
+			getKeyFramesList();
 			getTimeCode();
 		}
 		/// <summary>
@@ -378,7 +380,7 @@ namespace QuavaBex.FFMS2
 		{
 			try
 			{
-				// Each call creates a new temp file for FFMS2 to write into.
+				// Each call creates a new temp file for FFMS2 to write into, deleted once read.
 				string timecodestr = Path.GetTempFileName();
 				int videoTrack = FFMS2API2.GetFirstTrackOfType(index, FFMS_TrackType.FFMS_TYPE_VIDEO, ref errinfo);
 				if (videoTrack == -1)
@@ -407,13 +409,16 @@ namespace QuavaBex.FFMS2
 					double n = 0;
 					// A line that does not parse is stored as 0, so the list keeps one entry per
 					// line.
-					double.TryParse(sr.ReadLine().Trim(), out n);
+					double.TryParse(sr.ReadLine().Trim(), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out n);
 					timecode.Add(n);
 				}
+				sr.Close();
+				File.Delete(timecodestr);
 			}
-			catch
+			catch (Exception e)
 			{
 				timecode = null;
+				throw new Exception("获取时间戳出错\n" + e.Message);
 			}
 		}
 		/// <summary>
@@ -451,7 +456,8 @@ namespace QuavaBex.FFMS2
 				FFMS2API2.DestroyVideoSource(videobase);
 			}
 			// fb is only created when Load gets past frame 0.
-			fb.Dispose();
+			if (fb != null) fb.Dispose();
+			if (errinfo.sb != IntPtr.Zero) { Marshal.FreeHGlobal(errinfo.sb); errinfo.sb = IntPtr.Zero; }
 		}
 		#endregion
 	}

@@ -145,9 +145,8 @@ namespace QuavaBex.FFMS2old
 		/// <returns>获取到的图像</returns>
 		public Bitmap GetFrameBitmap(int n)
 		{
-			// Only the upper bound is checked; a cache hit returns without decoding and leaves
-			// currentframe unchanged.
-			if (n >= videoproperties.NumFrames)
+			// A cache hit returns without decoding and still becomes the current frame.
+			if (n < 0 || n >= videoproperties.NumFrames)
 			{
 				throw new Exception("指定的帧数超过最大值");
 			}
@@ -156,6 +155,7 @@ namespace QuavaBex.FFMS2old
 			Bitmap bitmap = fb.Find(n);
 			if (bitmap != null)
 			{
+				currentframe = n;
 				return bitmap;
 			}
 			IntPtr ptr = FFMS2API.GetFrame(videobase, n, errs, (uint)errs.Capacity);
@@ -174,9 +174,9 @@ namespace QuavaBex.FFMS2old
 			// Enqueue supplies the slot to fill and labels it with frame n before the pixels are
 			// copied in.
 			fb.Enqueue(n, ref bitmap);
-			// LockBits with the filled bitmapData copies the frame at Scan0 into the cached
-			// bitmap.
-			bitmap.LockBits(framedataRectangle, ImageLockMode.ReadWrite, System.Drawing.Imaging.PixelFormat.Format24bppRgb, bitmapData);
+			// With UserInputBuffer, bitmapData points at the decoded frame, so UnlockBits copies
+			// those pixels into the cached bitmap.
+			bitmap.LockBits(framedataRectangle, ImageLockMode.WriteOnly | ImageLockMode.UserInputBuffer, System.Drawing.Imaging.PixelFormat.Format24bppRgb, bitmapData);
 			bitmap.UnlockBits(bitmapData);
 			currentframe = n;
 			return bitmap;
@@ -340,7 +340,7 @@ namespace QuavaBex.FFMS2old
 		/// </summary>
 		void getTimeCode()
 		{
-			// Any failure leaves timecode null instead of failing Load.
+			// Any failure fails Load with its cause.
 			try
 			{
 				string timecodestr = Path.GetTempFileName();
@@ -369,13 +369,16 @@ namespace QuavaBex.FFMS2old
 				{
 					double n = 0;
 					// Unparsable lines are stored as 0, keeping one entry per line.
-					double.TryParse(sr.ReadLine().Trim(), out n);
+					double.TryParse(sr.ReadLine().Trim(), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out n);
 					timecode.Add(n);
 				}
+				sr.Close();
+				File.Delete(timecodestr);
 			}
-			catch
+			catch (Exception e)
 			{
 				timecode = null;
+				throw new Exception("获取时间戳出错\n" + e.Message);
 			}
 		}
 		/// <summary>

@@ -181,7 +181,7 @@ namespace QuavaBex.FFMS2old
         [In, MarshalAs(UnmanagedType.LPStr)]string SourceFile,
         int Track,
         IntPtr pTrackIndices,
-        [In, MarshalAs(UnmanagedType.LPStr)]StringBuilder ErrorMsg,
+        [MarshalAs(UnmanagedType.LPStr)]StringBuilder ErrorMsg,
         UInt32 MsgSize);
 
     [DllImport("ffms2.dll", EntryPoint = "_FFMS_CreateVideoSource@32",
@@ -211,7 +211,7 @@ namespace QuavaBex.FFMS2old
     [DllImport("ffms2.dll", EntryPoint = "_FFMS_FindClosestKeyFrame@16",
       CallingConvention = CallingConvention.StdCall)]
     public static extern int FindClosestKeyFrame(IntPtr pFIV, int Frame,
-        [In, MarshalAs(UnmanagedType.LPStr)]StringBuilder ErrorMsg,
+        [MarshalAs(UnmanagedType.LPStr)]StringBuilder ErrorMsg,
         UInt32 MsgSize);
 
     [DllImport("ffms2.dll", EntryPoint = "_FFMS_FrameFromDTS@12",
@@ -226,7 +226,7 @@ namespace QuavaBex.FFMS2old
       CallingConvention = CallingConvention.StdCall)]
     public static extern int GetAudio(IntPtr pAudioBase, IntPtr Buf,
         Int64 Start, Int64 Count,
-        [In, MarshalAs(UnmanagedType.LPStr)]StringBuilder ErrorMsg,
+        [MarshalAs(UnmanagedType.LPStr)]StringBuilder ErrorMsg,
         UInt32 MsgSize);
 
     [DllImport("ffms2.dll", EntryPoint = "_FFMS_GetAudioProperties@4",
@@ -237,7 +237,7 @@ namespace QuavaBex.FFMS2old
        CallingConvention = CallingConvention.StdCall)]
     public static extern int GetFirstTrackOfType(IntPtr TrackIndices,
         TrackType TrackType,
-        [In, MarshalAs(UnmanagedType.LPStr)]StringBuilder ErrorMsg,
+        [MarshalAs(UnmanagedType.LPStr)]StringBuilder ErrorMsg,
         UInt32 MsgSize);
 
     /// <summary>
@@ -247,19 +247,19 @@ namespace QuavaBex.FFMS2old
     [DllImport("ffms2.dll", EntryPoint = "_FFMS_GetFrame@16",
       CallingConvention = CallingConvention.StdCall)]
     public static extern IntPtr GetFrame(IntPtr pVideoBase, int n,
-        [In, MarshalAs(UnmanagedType.LPStr)]StringBuilder ErrorMsg,
+        [MarshalAs(UnmanagedType.LPStr)]StringBuilder ErrorMsg,
         UInt32 MsgSize);
 
     [DllImport("ffms2.dll", EntryPoint = "_FFMS_GetFrameByTime@20",
       CallingConvention = CallingConvention.StdCall)]
     public static extern IntPtr GetFrameByTime(IntPtr pVideoBase, double Time,
-        [In, MarshalAs(UnmanagedType.LPStr)]StringBuilder ErrorMsg,
+        [MarshalAs(UnmanagedType.LPStr)]StringBuilder ErrorMsg,
         UInt32 MsgSize);
 
     [DllImport("ffms2.dll", EntryPoint = "_FFMS_GetFrameInfo@16",
       CallingConvention = CallingConvention.StdCall)]
     public static extern IntPtr GetFrameInfo(IntPtr pFIV, int Frame,
-        [In, MarshalAs(UnmanagedType.LPStr)]StringBuilder ErrorMsg,
+        [MarshalAs(UnmanagedType.LPStr)]StringBuilder ErrorMsg,
         UInt32 MsgSize);
 
     [DllImport("ffms2.dll", EntryPoint = "_FFMS_GetNumFrames@4",
@@ -273,7 +273,7 @@ namespace QuavaBex.FFMS2old
     [DllImport("ffms2.dll", EntryPoint = "_FFMS_GetTITrackIndex@16",
       CallingConvention = CallingConvention.StdCall)]
     public static extern IntPtr GetTITrackIndex(IntPtr pTrackIndices, int Track,
-        [In, MarshalAs(UnmanagedType.LPStr)]StringBuilder ErrorMsg,
+        [MarshalAs(UnmanagedType.LPStr)]StringBuilder ErrorMsg,
         UInt32 MsgSize);
 
     //<warning<
@@ -310,14 +310,14 @@ namespace QuavaBex.FFMS2old
         bool IgnoreDecodeErrors,
         IndexCallbackDelegate IP,
         IntPtr Private,
-        [In, MarshalAs(UnmanagedType.LPStr)]StringBuilder ErrorMsg,
+        [MarshalAs(UnmanagedType.LPStr)]StringBuilder ErrorMsg,
         UInt32 MsgSize);
 
     [DllImport("ffms2.dll", EntryPoint = "_FFMS_ReadIndex@12",
       CallingConvention = CallingConvention.StdCall)]
     public static extern IntPtr ReadIndex(
         [In, MarshalAs(UnmanagedType.LPStr)]string IndexFile,
-        [In, MarshalAs(UnmanagedType.LPStr)]StringBuilder ErrorMsg,
+        [MarshalAs(UnmanagedType.LPStr)]StringBuilder ErrorMsg,
         UInt32 MsgSize);
 
     [DllImport("ffms2.dll", EntryPoint = "_FFMS_ResetOutputFormat@4",
@@ -333,7 +333,7 @@ namespace QuavaBex.FFMS2old
     public static extern int SetOutputFormat(IntPtr pVideoBase,
         PixelFormat TargetFormat,
         int Width, int Height,
-        [In, MarshalAs(UnmanagedType.LPStr)]StringBuilder ErrorMsg,
+        [MarshalAs(UnmanagedType.LPStr)]StringBuilder ErrorMsg,
         UInt32 MsgSize);
 
     [DllImport("ffms2.dll", EntryPoint = "_FFMS_WriteIndex@16",
@@ -341,14 +341,14 @@ namespace QuavaBex.FFMS2old
     public static extern int WriteIndex(
         [In, MarshalAs(UnmanagedType.LPStr)]string IndexFile,
         IntPtr TrackIndices,
-        [In, MarshalAs(UnmanagedType.LPStr)]StringBuilder ErrorMsg,
+        [MarshalAs(UnmanagedType.LPStr)]StringBuilder ErrorMsg,
         UInt32 MsgSize);
 
     [DllImport("ffms2.dll", EntryPoint = "_FFMS_WriteTimecodes@16",
       CallingConvention = CallingConvention.StdCall)]
     public static extern int WriteTimecodes(IntPtr pFIV,
         [In, MarshalAs(UnmanagedType.LPStr)]string TimecodeFile,
-        [In, MarshalAs(UnmanagedType.LPStr)]StringBuilder ErrorMsg,
+        [MarshalAs(UnmanagedType.LPStr)]StringBuilder ErrorMsg,
         UInt32 MsgSize);
   }
 
