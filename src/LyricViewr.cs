@@ -122,6 +122,8 @@ namespace QuavaBex
                     BMPOpera.Resize(ff.GetFrameBitmap(idx), FrameThumbArray[bmpidx].FrameBMP,
                         new Size(100, 100));
                     FrameThumbArray[bmpidx].FrameNumber = idx;
+                    // Set again, so that the picture box draws the redrawn bitmap and not its old copy.
+                    FrameThumbArray[bmpidx].FrameBMP = FrameThumbArray[bmpidx].FrameBMP;
                 }
                 bmpidx++;
             }
