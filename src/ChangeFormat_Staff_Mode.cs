@@ -46,18 +46,18 @@ namespace QuavaBex
         /// marker's frame, so the last marker only closes the line before it. Example:
         /// "+00000010Hi+00000025" gives Hi from 10 to 25.
         /// </summary>
-        public List<FrameconutAndText> AddSourceText(string import)
+        public List<FrameCountAndText> AddSourceText(string import)
         {
             //匹配用
             Regex r = new Regex(@"[+]([0-9]{8})([^+]*)");
             MatchCollection mc = r.Matches(import);
-            List<FrameconutAndText> fats = new List<FrameconutAndText>();
+            List<FrameCountAndText> fats = new List<FrameCountAndText>();
 
             // Stops one short of the last match because each line needs the following marker for
             // its end frame; fewer than two markers give an empty list.
             for (int i = 0; i < mc.Count - 1; i++)
             {                
-                FrameconutAndText tempfat=new FrameconutAndText();
+                FrameCountAndText tempfat=new FrameCountAndText();
                 tempfat.Text = mc[i].Groups[2].Captures[0].Value;
                 //如果字幕为空，则丢弃此行
                 if (tempfat.Text.Trim().Length == 0) continue;
@@ -72,7 +72,7 @@ namespace QuavaBex
         /// Places each edge midway between two frames and rounds it to 10 ms, the centisecond
         /// precision of the output. Example at 25 fps, start frame 10: (360 + 400) / 2 = 380 ms.
         /// </summary>
-        private string Format_Dialogue(ref FrameconutAndText fat,double fps)
+        private string Format_Dialogue(ref FrameCountAndText fat,double fps)
         {
             int StartFrame = fat.StartCount;
             int EndFrame = fat.EndCount;
@@ -130,7 +130,7 @@ namespace QuavaBex
         /// Looks up each frame edge in a table of per-frame times in milliseconds, placed midway
         /// between neighbouring frames.
         /// </summary>
-        private string Format_Dialogue(ref FrameconutAndText fat, double[] tc)
+        private string Format_Dialogue(ref FrameCountAndText fat, double[] tc)
         {
             int sb1, sb2, sb3, sb4, eb1, eb2, eb3, eb4;
 
@@ -169,7 +169,7 @@ namespace QuavaBex
         }
         
         //检查开始>结束
-        private int check_ifStarttimeBigEndtime(ref FrameconutAndText fat)
+        private int check_ifStarttimeBigEndtime(ref FrameCountAndText fat)
         {
             if (fat.StartCount > fat.EndCount)
             {
@@ -179,7 +179,7 @@ namespace QuavaBex
             return 0;
         }
         //检查文本长度过长
-        private int check_TextTooLong(ref FrameconutAndText fat, int max)
+        private int check_TextTooLong(ref FrameCountAndText fat, int max)
         {
             if (fat.Text.Length > max)
             {
@@ -194,11 +194,11 @@ namespace QuavaBex
         public string Run(string import,double fps)
         {
             string s = CheckHeadFile().Trim() + "\n";
-            List<FrameconutAndText> fats = AddSourceText(import);
+            List<FrameCountAndText> fats = AddSourceText(import);
             string errlist = string.Empty;
             for (int i = 0; i < fats.Count; i++)
             {
-                FrameconutAndText fat = fats[i];
+                FrameCountAndText fat = fats[i];
                 int st= check_ifStarttimeBigEndtime(ref fat);
                 if (-1 == st)
                 {
@@ -212,7 +212,7 @@ namespace QuavaBex
         public string Run(string import, string TimecodePath)
         {
             string s = CheckHeadFile().Trim() + "\n";
-            List<FrameconutAndText> fats = AddSourceText(import);
+            List<FrameCountAndText> fats = AddSourceText(import);
             string errlist = string.Empty;
 
             // Only a missing timecode file is checked here; a read or parse failure throws from
@@ -225,7 +225,7 @@ namespace QuavaBex
 
             for (int i = 0; i < fats.Count; i++)
             {
-                FrameconutAndText fat = fats[i];
+                FrameCountAndText fat = fats[i];
                 int st = check_ifStarttimeBigEndtime(ref fat);
                 if (-1 == st)
                 {
@@ -266,11 +266,11 @@ namespace QuavaBex
         public string Run(string import, double[] tc)
         {
             string s = CheckHeadFile().Trim() + "\n";
-            List<FrameconutAndText> fats = AddSourceText(import);
+            List<FrameCountAndText> fats = AddSourceText(import);
             string errlist = string.Empty;
             for (int i = 0; i < fats.Count; i++)
             {
-                FrameconutAndText fat = fats[i];
+                FrameCountAndText fat = fats[i];
                 int st = check_ifStarttimeBigEndtime(ref fat);
                 if (-1 == st)
                 {

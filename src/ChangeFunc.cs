@@ -19,7 +19,7 @@ namespace QuavaBex
     /// <summary>
     /// Start and end frames of one subtitle line with its text, taken from consecutive markers.
     /// </summary>
-    struct FrameconutAndText
+    struct FrameCountAndText
     {
         public int StartCount;
         public int EndCount;

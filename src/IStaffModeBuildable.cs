@@ -16,7 +16,7 @@ namespace QuavaBex
         string Run(string import, double fps);
         string Run(string import, string TimecodePath);
         string Run(string import, double[] tc);
-        List<FrameconutAndText> AddSourceText(string import);
+        List<FrameCountAndText> AddSourceText(string import);
     }
     interface ITimeModeBuildable
     {
