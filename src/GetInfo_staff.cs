@@ -39,7 +39,7 @@ namespace QuavaBex
                 // status.
                 SystemSounds.Hand.Play();
                 timetip = "+00000000";
-                mainform.updataStatue(Errors.FailtoFindVDM);
+                mainform.updateStatus(Errors.FailtoFindVDM);
                 return false;
             }
             //寻找窗口
@@ -49,7 +49,7 @@ namespace QuavaBex
 
                 SystemSounds.Hand.Play();
                 timetip = "+00000000";
-                mainform.updataStatue(Errors.FailtoFindVDM);
+                mainform.updateStatus(Errors.FailtoFindVDM);
                 return false;
             }
             //寻找窗口
@@ -75,7 +75,7 @@ namespace QuavaBex
 
                 SystemSounds.Hand.Play();
                 timetip = "+00000000";
-                mainform.updataStatue(Errors.VDMNoFileOpen);
+                mainform.updateStatus(Errors.VDMNoFileOpen);
                 return false;
             }
 

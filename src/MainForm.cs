@@ -26,7 +26,7 @@ namespace QuavaBex
         /// <summary>
         /// 在状态栏显示信息
         /// </summary>
-        public void updataStatue(string s)
+        public void updateStatus(string s)
         {
             toolStripStatusLabel1.Text = s;
         }
@@ -178,7 +178,7 @@ namespace QuavaBex
         {
             if (lyricviewr == null || lyricviewr.IsDisposed)
             {
-                updataStatue("没有打开LyricViewr");
+                updateStatus("没有打开LyricViewr");
                 return;
             }
             richTextBox1.SelectedText = string.Format("+{0:D8}", lyricviewr.FrameThumbArray[LyricViewr.LastSelectedThumbID].FrameNumber);
