@@ -107,7 +107,7 @@ namespace QuavaBex.FFMS2
             //错误信息结构体
             errinfo = new FFMS_ErrorInfo();
             // BufferSize must equal the bytes allocated here, so change both together.
-            errinfo.sb = Marshal.AllocHGlobal(10000);
+            errinfo.Buffer = Marshal.AllocHGlobal(10000);
             errinfo.BufferSize = 10000;
             errinfo.ErrorType = (int)FFMS_Errors.FFMS_ERROR_SUCCESS;
             errinfo.SubType = (int)FFMS_Errors.FFMS_ERROR_SUCCESS;
@@ -139,20 +139,20 @@ namespace QuavaBex.FFMS2
 
             //用第一个视频流初始化videobase
             int track = FFMS2API2.GetFirstTrackOfType(index, FFMS_TrackType.FFMS_TYPE_VIDEO, ref errinfo);
-            if (track == -1) { throw new Exception("GetFirstTrackOfType出错\n" + Marshal.PtrToStringAnsi(errinfo.sb)); }
+            if (track == -1) { throw new Exception("GetFirstTrackOfType出错\n" + Marshal.PtrToStringAnsi(errinfo.Buffer)); }
             videobase = FFMS2API2.CreateVideoSource(filename, track,
                 index, System.Environment.ProcessorCount, (int)FFMS_SeekMode.FFMS_SEEK_NORMAL, ref errinfo);
-            if (videobase == System.IntPtr.Zero) { throw new Exception("CreateVideoSource出错\n" + Marshal.PtrToStringAnsi(errinfo.sb)); }
+            if (videobase == System.IntPtr.Zero) { throw new Exception("CreateVideoSource出错\n" + Marshal.PtrToStringAnsi(errinfo.Buffer)); }
 
             //获得首帧视频参数
             IntPtr temp;
             temp = FFMS2API2.GetVideoProperties(videobase);
-            if (temp == System.IntPtr.Zero) { throw new Exception("GetVideoProperties出错\n" + Marshal.PtrToStringAnsi(errinfo.sb)); }
+            if (temp == System.IntPtr.Zero) { throw new Exception("GetVideoProperties出错\n" + Marshal.PtrToStringAnsi(errinfo.Buffer)); }
             videoproperties = (FFMS_VideoProperties)Marshal.PtrToStructure(temp, typeof(FFMS_VideoProperties));
 
             temp = FFMS2API2.GetFrame(videobase, 0, ref errinfo);//用首帧视频初始化framecache
             // When frame 0 cannot be read, loading fails with the decoder's message.
-            if (temp == System.IntPtr.Zero) { throw new Exception("GetFrame出错\n" + Marshal.PtrToStringAnsi(errinfo.sb)); }
+            if (temp == System.IntPtr.Zero) { throw new Exception("GetFrame出错\n" + Marshal.PtrToStringAnsi(errinfo.Buffer)); }
 
             framecache = (FFMS_Frame)Marshal.PtrToStructure(temp, typeof(FFMS_Frame));
             //设置输出格式，格式列表以-1结尾
@@ -171,7 +171,7 @@ namespace QuavaBex.FFMS2
 
             // The format list is freed before the result check, so it is released on both paths.
             Marshal.FreeHGlobal(tempint);
-            if (setoutputformatresult != 0) { throw new Exception("SetOutputFormat出错\n" + Marshal.PtrToStringAnsi(errinfo.sb)); }
+            if (setoutputformatresult != 0) { throw new Exception("SetOutputFormat出错\n" + Marshal.PtrToStringAnsi(errinfo.Buffer)); }
             //初始化帧缓存，创建锁帧内存块数组
             fb = new FrameBuffer(framecacheCount, framecache.EncodedWidth, framecache.EncodedHeight);
 
@@ -364,7 +364,7 @@ namespace QuavaBex.FFMS2
             if (videobase != System.IntPtr.Zero) { FFMS2API2.DestroyVideoSource(videobase); }
             if (fb != null) fb.Dispose();
             // This is freed after the ffms2 handles and then zeroed, so a second Dispose skips it.
-            if (errinfo.sb != System.IntPtr.Zero) { Marshal.FreeHGlobal(errinfo.sb); errinfo.sb = System.IntPtr.Zero; }
+            if (errinfo.Buffer != System.IntPtr.Zero) { Marshal.FreeHGlobal(errinfo.Buffer); errinfo.Buffer = System.IntPtr.Zero; }
         }
 
 

@@ -270,7 +270,7 @@ namespace QuavaBex.FFMS2
 			errinfo = new FFMS_ErrorInfo();
 			// This unmanaged buffer receives FFMS2 error text; BufferSize must equal the allocated
 			// 10000 bytes, and every exception below reads the message from it.
-			errinfo.sb = System.Runtime.InteropServices.Marshal.AllocHGlobal(10000);
+			errinfo.Buffer = System.Runtime.InteropServices.Marshal.AllocHGlobal(10000);
 			errinfo.BufferSize = 10000;
 			errinfo.ErrorType = 0;
 			errinfo.SubType = 0;
@@ -287,7 +287,7 @@ namespace QuavaBex.FFMS2
 					indextemp = FFMS2API2.MakeIndex(filename, 0, 0, null, IntPtr.Zero, 0, icd, IntPtr.Zero, ref errinfo);
 					if(indextemp == IntPtr.Zero)
 					{
-						throw new Exception("MakeIndex出错，无法创建索引\n" + Marshal.PtrToStringAnsi(errinfo.sb));
+						throw new Exception("MakeIndex出错，无法创建索引\n" + Marshal.PtrToStringAnsi(errinfo.Buffer));
 					}
 					FFMS2API2.WriteIndex(indexfile, indextemp, ref errinfo);
 				}
@@ -298,7 +298,7 @@ namespace QuavaBex.FFMS2
 				index = FFMS2API2.MakeIndex(filename, 0, 0, null, IntPtr.Zero, 0, icd, IntPtr.Zero, ref errinfo);
 				if (index == IntPtr.Zero)
 				{
-					throw new Exception("MakeIndex出错，无法创建索引\n" + Marshal.PtrToStringAnsi(errinfo.sb));
+					throw new Exception("MakeIndex出错，无法创建索引\n" + Marshal.PtrToStringAnsi(errinfo.Buffer));
 				}
 				FFMS2API2.WriteIndex(indexfile, index, ref errinfo);
 			}
@@ -306,18 +306,18 @@ namespace QuavaBex.FFMS2
 			int videoTrack = FFMS2API2.GetFirstTrackOfType(index, FFMS_TrackType.FFMS_TYPE_VIDEO, ref errinfo);
 			if (videoTrack == -1)
 			{
-				throw new Exception("GetFirstTrackOfType出错\n" + Marshal.PtrToStringAnsi(errinfo.sb));
+				throw new Exception("GetFirstTrackOfType出错\n" + Marshal.PtrToStringAnsi(errinfo.Buffer));
 			}
 			// Decoding uses one thread per processor.
 			videobase = FFMS2API2.CreateVideoSource(filename, videoTrack, index, System.Environment.ProcessorCount, 1, ref errinfo);
 			if (videobase == IntPtr.Zero)
 			{
-				throw new Exception("CreateVideoSource出错\n" + Marshal.PtrToStringAnsi(errinfo.sb));
+				throw new Exception("CreateVideoSource出错\n" + Marshal.PtrToStringAnsi(errinfo.Buffer));
 			}
 			IntPtr vp = FFMS2API2.GetVideoProperties(videobase);
 			if(vp == IntPtr.Zero)
 			{
-				throw new Exception("GetVideoProperties出错\n" + Marshal.PtrToStringAnsi(errinfo.sb));
+				throw new Exception("GetVideoProperties出错\n" + Marshal.PtrToStringAnsi(errinfo.Buffer));
 			}
 			videoproperties = (FFMS_VideoProperties)Marshal.PtrToStructure(vp, typeof(FFMS_VideoProperties));
 			
@@ -325,7 +325,7 @@ namespace QuavaBex.FFMS2
 			IntPtr frame_temp = FFMS2API2.GetFrame(videobase, 0, ref errinfo);
 			if (frame_temp == IntPtr.Zero)
 			{
-				throw new Exception("GetFrame出错\n" + Marshal.PtrToStringAnsi(errinfo.sb));
+				throw new Exception("GetFrame出错\n" + Marshal.PtrToStringAnsi(errinfo.Buffer));
 			}
 			framecache = (FFMS_Frame)Marshal.PtrToStructure(frame_temp, typeof(FFMS_Frame));
 			
@@ -338,7 +338,7 @@ namespace QuavaBex.FFMS2
 			System.Runtime.InteropServices.Marshal.FreeHGlobal(pix_fmts);
 			if (i != 0)
 			{
-				 throw new Exception("SetOutputFormat出错\n" + Marshal.PtrToStringAnsi(errinfo.sb));
+				 throw new Exception("SetOutputFormat出错\n" + Marshal.PtrToStringAnsi(errinfo.Buffer));
 			}
 			// Every cache slot and the copy rectangle use the encoded size of frame 0, so all
 			// frames are assumed to share that size.
@@ -457,7 +457,7 @@ namespace QuavaBex.FFMS2
 			}
 			// fb is only created when Load gets past frame 0.
 			if (fb != null) fb.Dispose();
-			if (errinfo.sb != IntPtr.Zero) { Marshal.FreeHGlobal(errinfo.sb); errinfo.sb = IntPtr.Zero; }
+			if (errinfo.Buffer != IntPtr.Zero) { Marshal.FreeHGlobal(errinfo.Buffer); errinfo.Buffer = IntPtr.Zero; }
 		}
 		#endregion
 	}

@@ -15,7 +15,7 @@ namespace QuavaBex.FFMS2
 		/// <summary>
 		/// Points to native memory; read it as UTF-8.
 		/// </summary>
-		public IntPtr  sb;    // Must be at least as large as specified by BufferSize and may be NULL.
+		public IntPtr  Buffer; // Must be at least as large as specified by BufferSize and may be NULL.
                             // The error handler callback may use snprintf() to write a nice error 
                             // message to the buffer.
                             // The error message must be utf-8 encoded.
