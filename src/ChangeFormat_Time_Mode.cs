@@ -14,19 +14,19 @@ namespace QuavaBex
         /// </summary>
         public string CheckHeadFile()
         {
-            string initint;
+            string head;
             System.IO.FileInfo fi = new System.IO.FileInfo(System.Windows.Forms.Application.StartupPath + "\\time.h");
             if (fi.Exists)
             {
                 System.IO.StreamReader sr = new System.IO.StreamReader(fi.FullName, System.Text.Encoding.Unicode);
-                initint = sr.ReadToEnd();
+                head = sr.ReadToEnd();
                 sr.Dispose();
             }
             else
             {
-                initint = TimeDefaultHead;
+                head = TimeDefaultHead;
                 System.IO.StreamWriter sw = new System.IO.StreamWriter(fi.FullName, false, System.Text.Encoding.Unicode);
-                System.IO.StringReader sr = new System.IO.StringReader(initint);
+                System.IO.StringReader sr = new System.IO.StringReader(head);
                 while (sr.Peek() > -1)
                 {
                     sw.WriteLine(sr.ReadLine());
@@ -34,7 +34,7 @@ namespace QuavaBex
                 sw.Dispose();
                 sw.Dispose();
             }
-            return initint;
+            return head;
         }
         /// <summary>
         /// Markers are a '+' and seven digits: one for the hour, two each for minutes, seconds and

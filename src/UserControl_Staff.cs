@@ -253,7 +253,7 @@ namespace QuavaBex
             // rejection the box keeps its previous path.
             try
             {
-                FileInfo FLyr = new FileInfo(tc_openFileDialog1.FileName);
+                new FileInfo(tc_openFileDialog1.FileName);
             }
             catch
             {

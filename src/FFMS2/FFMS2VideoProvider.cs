@@ -195,16 +195,16 @@ namespace QuavaBex.FFMS2
 
             // For video a.mkv on track 0 this gives a.mkv.ffindex_track00.tc.txt. {0:00} pads the
             // track number to two digits.
-            string str1 = filename + string.Format(".ffindex_track{0:00}.tc.txt", firsttracknum);
-            string str2 = filename + string.Format(".ffindex_track{0:00}.kf.txt", firsttracknum);
+            string tcfile = filename + string.Format(".ffindex_track{0:00}.tc.txt", firsttracknum);
+            string kffile = filename + string.Format(".ffindex_track{0:00}.kf.txt", firsttracknum);
             // If either text file is missing, the indexer runs again. Because of -f it also
             // rewrites the .ffindex file.
-            if (System.IO.File.Exists(str1) == false || System.IO.File.Exists(str2) == false) { makeindex(); }
+            if (System.IO.File.Exists(tcfile) == false || System.IO.File.Exists(kffile) == false) { makeindex(); }
             StreamReader stream;
 
 
 
-            stream = new StreamReader(str1, System.Text.Encoding.Default, false);
+            stream = new StreamReader(tcfile, System.Text.Encoding.Default, false);
             // The first line is a header. Every number after it is one frame timestamp, in frame
             // order.
             stream.ReadLine();
@@ -217,7 +217,7 @@ namespace QuavaBex.FFMS2
             {
                 timecode.Add(double.Parse(m1.Groups[1].Captures[0].Value, System.Globalization.CultureInfo.InvariantCulture));
             }
-            stream = new StreamReader(str2, System.Text.Encoding.Default, false);
+            stream = new StreamReader(kffile, System.Text.Encoding.Default, false);
             // The first two lines are headers. Every integer after them is a keyframe number.
             stream.ReadLine();
             stream.ReadLine();

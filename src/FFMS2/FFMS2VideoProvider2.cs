@@ -355,22 +355,22 @@ namespace QuavaBex.FFMS2
 		void getKeyFramesList()
 		{
 			FileStream fs = new FileStream(indexfile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
-			BinaryReader bw = new BinaryReader(fs);
+			BinaryReader br = new BinaryReader(fs);
 			keyframeslist = new List<int>();
 			// Records start at offset 60 and are 32 bytes each: one flag byte read plus 31
 			// skipped. Frame i's flag therefore sits at 60 + 32*i.
-			bw.BaseStream.Seek(60, SeekOrigin.Begin);
+			br.BaseStream.Seek(60, SeekOrigin.Begin);
 			bool flag = false;
 			for (int i = 0; i < videoproperties.NumFrames; i++)
 			{
-				flag = bw.ReadBoolean();
-				bw.BaseStream.Seek(31, SeekOrigin.Current);
+				flag = br.ReadBoolean();
+				br.BaseStream.Seek(31, SeekOrigin.Current);
 				if (flag)
 				{
 					keyframeslist.Add(i);
 				}
 			}
-			bw.Close();
+			br.Close();
 			fs.Dispose();
 		}
 		/// <summary>
@@ -430,11 +430,11 @@ namespace QuavaBex.FFMS2
 		{
 			// SHA1 of the UTF-16 path bytes; each of the 20 hash bytes is appended as 1–3 decimal
 			// digits, giving a name of 20 to 60 digits.
-			System.Security.Cryptography.SHA1 sh256 = System.Security.Cryptography.SHA1.Create();
+			System.Security.Cryptography.SHA1 sha1 = System.Security.Cryptography.SHA1.Create();
 			UnicodeEncoding ByteConverter = new UnicodeEncoding();
-			sh256.ComputeHash(ByteConverter.GetBytes(filename));
+			sha1.ComputeHash(ByteConverter.GetBytes(filename));
 			StringBuilder sb = new StringBuilder(64);
-			foreach(byte b in sh256.Hash)
+			foreach(byte b in sha1.Hash)
 			{
 				sb.Append(b.ToString());
 			}

@@ -317,22 +317,22 @@ namespace QuavaBex.FFMS2old
 		void getKeyFramesList()
 		{
 			FileStream fs = new FileStream(indexfile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
-			BinaryReader bw = new BinaryReader(fs);
+			BinaryReader br = new BinaryReader(fs);
 			keyframeslist = new List<int>();
 			// Records start at offset 60 and are 32 bytes each (one flag byte plus 31 skipped), so
 			// frame i's flag is at 60 + 32*i.
-			bw.BaseStream.Seek(60, SeekOrigin.Begin);
+			br.BaseStream.Seek(60, SeekOrigin.Begin);
 			bool flag = false;
 			for (int i = 0; i < videoproperties.NumFrames; i++)
 			{
-				flag = bw.ReadBoolean();
-				bw.BaseStream.Seek(31, SeekOrigin.Current);
+				flag = br.ReadBoolean();
+				br.BaseStream.Seek(31, SeekOrigin.Current);
 				if (flag)
 				{
 					keyframeslist.Add(i);
 				}
 			}
-			bw.Close();
+			br.Close();
 			fs.Dispose();
 		}
 		/// <summary>
@@ -390,11 +390,11 @@ namespace QuavaBex.FFMS2old
 		{
 			// SHA1 of the UTF-16 path; each of the 20 bytes becomes 1–3 decimal digits, giving 20
 			// to 60 characters.
-			System.Security.Cryptography.SHA1 sh256 = System.Security.Cryptography.SHA1.Create();
+			System.Security.Cryptography.SHA1 sha1 = System.Security.Cryptography.SHA1.Create();
 			UnicodeEncoding ByteConverter = new UnicodeEncoding();
-			sh256.ComputeHash(ByteConverter.GetBytes(filename));
+			sha1.ComputeHash(ByteConverter.GetBytes(filename));
 			StringBuilder sb = new StringBuilder(64);
-			foreach(byte b in sh256.Hash)
+			foreach(byte b in sha1.Hash)
 			{
 				sb.Append(b.ToString());
 			}
