@@ -92,7 +92,6 @@ Style: optx2,HGMaruGothicMPRO,22,&HFFFFFFFF,&H00ffffff,&H55FFFFFF,&H00000000,0,0
                 }
                 
                 sw.Dispose();
-                sw.Dispose();
 
             }
 

@@ -32,7 +32,6 @@ namespace QuavaBex
                     sw.WriteLine(sr.ReadLine());
                 }
                 sw.Dispose();
-                sw.Dispose();
             }
             return head;
         }

@@ -62,8 +62,7 @@ namespace QuavaBex
             // terminator is copied unchanged, so it is still the last character and is cut off.
             im += "\n";//保证能正则匹配到边界
             Regex rx = new Regex(regex);
-            rx.Match(im);
-            im = Regex.Replace(im, rx.ToString(), ME);
+            im = rx.Replace(im, ME);
             return im.Remove(im.Length - 1);
         }
 
@@ -92,7 +91,7 @@ namespace QuavaBex
         private void toolStripMenuItem2_Click(object sender, EventArgs e)
         {
             mode = 1;
-            richTextBox1.Text = Convert2(richTextBox1.Text, RX_toUpper, Correct);
+            richTextBox1.Text = Convert2(richTextBox1.Text, RX_toLower, Correct);
         }
 
         private void toolStripMenuItem3_Click(object sender, EventArgs e)

@@ -178,7 +178,7 @@ namespace QuavaBex.FFMS2
 
 
             bitmapData = new BitmapData();
-            framedataRectangle = new Rectangle(0, 0, (int)framecache.EncodedWidth, (int)framecache.EncodedHeight);
+            framedataRectangle = new Rectangle(0, 0, framecache.EncodedWidth, framecache.EncodedHeight);
 
 
 
@@ -254,8 +254,8 @@ namespace QuavaBex.FFMS2
             if (temp == IntPtr.Zero) { return null; }
             framecache = (FFMS_Frame)Marshal.PtrToStructure(temp, typeof(FFMS_Frame));
 
-            bitmapData.Width = (int)framecache.EncodedWidth;
-            bitmapData.Height = (int)framecache.EncodedHeight;
+            bitmapData.Width = framecache.EncodedWidth;
+            bitmapData.Height = framecache.EncodedHeight;
             bitmapData.PixelFormat = System.Drawing.Imaging.PixelFormat.Format24bppRgb;
             // The stride comes from the decoder's line size rather than width times three.
             bitmapData.Stride = framecache.Linesize0;//每行字节数

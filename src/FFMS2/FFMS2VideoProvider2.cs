@@ -270,7 +270,7 @@ namespace QuavaBex.FFMS2
 			errinfo = new FFMS_ErrorInfo();
 			// This unmanaged buffer receives FFMS2 error text; BufferSize must equal the allocated
 			// 10000 bytes, and every exception below reads the message from it.
-			errinfo.Buffer = System.Runtime.InteropServices.Marshal.AllocHGlobal(10000);
+			errinfo.Buffer = Marshal.AllocHGlobal(10000);
 			errinfo.BufferSize = 10000;
 			errinfo.ErrorType = 0;
 			errinfo.SubType = 0;
@@ -335,7 +335,7 @@ namespace QuavaBex.FFMS2
 			Marshal.WriteInt32(pix_fmts, 3);
 			Marshal.WriteInt32(pix_fmts, 4, -1);
 			int i = FFMS2API2.SetOutputFormatV2(videobase, pix_fmts, framecache.EncodedWidth, framecache.EncodedHeight, 512, ref errinfo);
-			System.Runtime.InteropServices.Marshal.FreeHGlobal(pix_fmts);
+			Marshal.FreeHGlobal(pix_fmts);
 			if (i != 0)
 			{
 				 throw new Exception("SetOutputFormat出错\n" + Marshal.PtrToStringAnsi(errinfo.Buffer));
