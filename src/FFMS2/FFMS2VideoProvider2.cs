@@ -272,8 +272,8 @@ namespace QuavaBex.FFMS2
 			// 10000 bytes, and every exception below reads the message from it.
 			errinfo.Buffer = Marshal.AllocHGlobal(10000);
 			errinfo.BufferSize = 10000;
-			errinfo.ErrorType = 0;
-			errinfo.SubType = 0;
+			errinfo.ErrorType = (int)FFMS_Errors.FFMS_ERROR_SUCCESS;
+			errinfo.SubType = (int)FFMS_Errors.FFMS_ERROR_SUCCESS;
 			// The same full path always maps to the same index file in the temp folder, so a
 			// reopened video reuses its index instead of rebuilding it.
 			indexfile = Path.GetTempPath() + encodeFilename(filename) + ".ffms2index";
@@ -309,7 +309,7 @@ namespace QuavaBex.FFMS2
 				throw new Exception("GetFirstTrackOfType出错\n" + Marshal.PtrToStringAnsi(errinfo.Buffer));
 			}
 			// Decoding uses one thread per processor.
-			videobase = FFMS2API2.CreateVideoSource(filename, videoTrack, index, System.Environment.ProcessorCount, 1, ref errinfo);
+			videobase = FFMS2API2.CreateVideoSource(filename, videoTrack, index, System.Environment.ProcessorCount, (int)FFMS_SeekMode.FFMS_SEEK_NORMAL, ref errinfo);
 			if (videobase == IntPtr.Zero)
 			{
 				throw new Exception("CreateVideoSource出错\n" + Marshal.PtrToStringAnsi(errinfo.Buffer));
@@ -332,9 +332,9 @@ namespace QuavaBex.FFMS2
 			// Two 4-byte ints: one format value followed by -1, which ends the list. It is freed
 			// as soon as SetOutputFormatV2 returns.
 			IntPtr pix_fmts = Marshal.AllocHGlobal(2 * 4);
-			Marshal.WriteInt32(pix_fmts, 3);
+			Marshal.WriteInt32(pix_fmts, (int)PixelFormat.FFMS_PIX_FMT_BGR24);
 			Marshal.WriteInt32(pix_fmts, 4, -1);
-			int i = FFMS2API2.SetOutputFormatV2(videobase, pix_fmts, framecache.EncodedWidth, framecache.EncodedHeight, 512, ref errinfo);
+			int i = FFMS2API2.SetOutputFormatV2(videobase, pix_fmts, framecache.EncodedWidth, framecache.EncodedHeight, (int)FFMS_Resizers.FFMS_RESIZER_LANCZOS, ref errinfo);
 			Marshal.FreeHGlobal(pix_fmts);
 			if (i != 0)
 			{
