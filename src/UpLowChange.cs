@@ -27,7 +27,7 @@ namespace QuavaBex
         public event SetMainFormTopMostHandle SetMainFormTopMost;
         
         /// <summary>
-        /// Correct reads this value, so it must be set before each call to Convert2.
+        /// Correct reads this value, so it must be set before each call to RegexReplace.
         /// </summary>
         int mode;//0大1小2首大
 
@@ -56,7 +56,7 @@ namespace QuavaBex
         /// <param name="regex"></param>
         /// <param name="ME"></param>
         /// <returns></returns>
-        string Convert2(string im, string regex, MatchEvaluator ME)
+        string RegexReplace(string im, string regex, MatchEvaluator ME)
         {
             // The added "\n" lets the last segment match when the text doesn't end with '{'. The
             // terminator is copied unchanged, so it is still the last character and is cut off.
@@ -84,20 +84,20 @@ namespace QuavaBex
         private void toolStripMenuItem1_Click(object sender, EventArgs e)
         {
             mode = 0;
-            richTextBox1.Text = Convert2(richTextBox1.Text, RX_toUpper, Correct);
+            richTextBox1.Text = RegexReplace(richTextBox1.Text, RX_toUpper, Correct);
 
         }
 
         private void toolStripMenuItem2_Click(object sender, EventArgs e)
         {
             mode = 1;
-            richTextBox1.Text = Convert2(richTextBox1.Text, RX_toLower, Correct);
+            richTextBox1.Text = RegexReplace(richTextBox1.Text, RX_toLower, Correct);
         }
 
         private void toolStripMenuItem3_Click(object sender, EventArgs e)
         {
             mode = 2;
-            richTextBox1.Text = Convert2(richTextBox1.Text, RX_toFirstUpper, Correct);
+            richTextBox1.Text = RegexReplace(richTextBox1.Text, RX_toFirstUpper, Correct);
         }
 
         private void 复制ToolStripMenuItem_Click(object sender, EventArgs e)
