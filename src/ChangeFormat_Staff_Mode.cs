@@ -132,7 +132,7 @@ namespace QuavaBex
         /// </summary>
         private string Format_Dialogue(ref FrameCountAndText fat, double[] tc)
         {
-            int sb1, sb2, sb3, sb4, eb1, eb2, eb3, eb4;
+            int sh, sm, ss, sf, eh, em, es, ef;
 
             double s;
             double e;
@@ -151,21 +151,21 @@ namespace QuavaBex
             { return "在timecode中找不到时间:+"+fat.StartCount.ToString()+fat.Text.Trim()+"+"+fat.EndCount.ToString(); }
 
                           
-            sb1 = (int)(s / 3600.0 / 1000.0);
+            sh = (int)(s / 3600.0 / 1000.0);
 
-            sb2 = (int)((s - sb1 * 3600 * 1000)/60.0 / 1000.0);
-            sb3 = (int)((s - sb1 * 3600 * 1000-(sb2)*60*1000)/1000.0);
+            sm = (int)((s - sh * 3600 * 1000)/60.0 / 1000.0);
+            ss = (int)((s - sh * 3600 * 1000-(sm)*60*1000)/1000.0);
             // Centiseconds come from the remainder after whole seconds, dropping the last
             // millisecond digit.
-            sb4 = (int)(((s) % 1000) / 10.0);
+            sf = (int)(((s) % 1000) / 10.0);
 
-            eb1 = (int)(e / 3600.0 / 1000.0);
+            eh = (int)(e / 3600.0 / 1000.0);
 
-            eb2 = (int)((e - eb1 * 3600 * 1000) / 60.0 / 1000.0);
-            eb3 = (int)((e - eb1 * 3600 * 1000 - (eb2) * 60 * 1000) / 1000.0);
-            eb4 = (int)(((e) % 1000) / 10.0);
+            em = (int)((e - eh * 3600 * 1000) / 60.0 / 1000.0);
+            es = (int)((e - eh * 3600 * 1000 - (em) * 60 * 1000) / 1000.0);
+            ef = (int)(((e) % 1000) / 10.0);
 
-            return string.Format("Dialogue: 0,{0:0}:{1:00}:{2:00}.{3:00},{4:0}:{5:00}:{6:00}.{7:00},Default,,0000,0000,0000,,{8}", sb1, sb2, sb3, sb4, eb1, eb2, eb3, eb4,fat.Text.Trim());
+            return string.Format("Dialogue: 0,{0:0}:{1:00}:{2:00}.{3:00},{4:0}:{5:00}:{6:00}.{7:00},Default,,0000,0000,0000,,{8}", sh, sm, ss, sf, eh, em, es, ef,fat.Text.Trim());
         }
         
         //检查开始>结束
