@@ -156,21 +156,21 @@ namespace QuavaBex.FFMS2
 
             framecache = (FFMS_Frame)Marshal.PtrToStructure(temp, typeof(FFMS_Frame));
             //设置输出格式，格式列表以-1结尾
-            IntPtr tempint;
+            IntPtr pix_fmts;
             // Eight bytes hold two 32-bit ints: the pixel format at offset 0 and the -1 terminator
             // at offset 4.
-            tempint = Marshal.AllocHGlobal(8);
+            pix_fmts = Marshal.AllocHGlobal(8);
             // BGR24 matches the byte order of GDI+ Format24bppRgb, so decoded rows can be copied
             // into a Bitmap as they are.
-            Marshal.WriteInt32(tempint, (int)PixelFormat.FFMS_PIX_FMT_BGR24);
-            Marshal.WriteInt32(tempint, 4, -1);
+            Marshal.WriteInt32(pix_fmts, (int)PixelFormat.FFMS_PIX_FMT_BGR24);
+            Marshal.WriteInt32(pix_fmts, 4, -1);
             int setoutputformatresult = FFMS2API2.SetOutputFormatV2(
                 //视频源 格式 宽 高       缩放方式
-            videobase, tempint, framecache.EncodedWidth, framecache.EncodedHeight, (int)FFMS_Resizers.FFMS_RESIZER_LANCZOS, ref errinfo);
+            videobase, pix_fmts, framecache.EncodedWidth, framecache.EncodedHeight, (int)FFMS_Resizers.FFMS_RESIZER_LANCZOS, ref errinfo);
 
 
             // The format list is freed before the result check, so it is released on both paths.
-            Marshal.FreeHGlobal(tempint);
+            Marshal.FreeHGlobal(pix_fmts);
             if (setoutputformatresult != 0) { throw new Exception("SetOutputFormat出错\n" + Marshal.PtrToStringAnsi(errinfo.Buffer)); }
             //初始化帧缓存，创建锁帧内存块数组
             fb = new FrameBuffer(framecacheCount, framecache.EncodedWidth, framecache.EncodedHeight);
